@@ -66,7 +66,11 @@ namespace CookieMonster
                 // ones selected here.
                 DeleteCookieFiles(null);
             }
-            catch (Exception Ex) { }
+            catch (Exception Ex)
+            {
+                MessageBox.Show("The selected cookies could not be quarantined:" + "\n" + Ex.Message,
+                    "Cookie Monster", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         public void UnQuarantineSelectedCookies(ldListBox LB)
         {
@@ -102,7 +106,11 @@ namespace CookieMonster
                 }
                 LB.DeleteSelectedItems();
             }
-            catch (Exception Ex) { }
+            catch (Exception Ex)
+            {
+                MessageBox.Show("The selected cookies could not be restored:" + "\n" + Ex.Message,
+                    "Cookie Monster", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             // This runs even after a failure, so QuarList.txt keeps matching the quarantine
             // folder.
             UpdateQuarantineList();
