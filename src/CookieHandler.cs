@@ -364,21 +364,19 @@ namespace CookieMonster
                 string[] Cookies = Directory.GetFiles(UserCookiePath);
                 string[] SavedCookies = Directory.GetFiles(Application.StartupPath + @"\AllCurrentCookies\");
 
-                bool CookieWasRemoved;
+                bool CookieIsStillPresent;
                 foreach (string SavedCk in SavedCookies)
                 {
-                    CookieWasRemoved = false;
+                    CookieIsStillPresent = false;
                     foreach (string ck in Cookies)
                     {
-                        // A match here means the cookie survived. The flag name reads the other
-                        // way: true means the cookie is still present.
                         if (Path.GetFileName(SavedCk) == Path.GetFileName(ck))
                         {
-                            CookieWasRemoved = true;
+                            CookieIsStillPresent = true;
                             break;
                         }
                     }
-                    if (!CookieWasRemoved)
+                    if (!CookieIsStillPresent)
                     {
                         // Copy Cookie To Quar Dir
                         Changes.Add(SavedCk);
