@@ -129,7 +129,6 @@ namespace CookieMonster
                 ArrayList CookieFiles;
                 foreach (string Cookie in QList)
                 {
-                    CookieFiles = new ArrayList();
                     CookieFiles = GetCookieFileNames(ConvertCookie(Cookie));
                     foreach (string CF in CookieFiles)
                     {
@@ -171,7 +170,6 @@ namespace CookieMonster
                 ArrayList CookieFiles;
                 foreach (string Cookie in QList)
                 {
-                    CookieFiles = new ArrayList();
                     CookieFiles = GetCookieFileNames(ConvertCookie(Cookie));
                     foreach (string CF in CookieFiles)
                     {
@@ -179,7 +177,7 @@ namespace CookieMonster
                         {
                             // The counter is an empty label treated as 0. It counts every matched
                             // file, including those already gone.
-                            int Num = PanelLBL.Text == "" ? 1 : Convert.ToInt32(PanelLBL.Text.ToString()) + 1;
+                            int Num = PanelLBL.Text == "" ? 1 : Convert.ToInt32(PanelLBL.Text) + 1;
                             PanelLBL.Text = Num.ToString();
                             if (File.Exists(UserCookiePath + CF))
                             {
@@ -215,7 +213,7 @@ namespace CookieMonster
                     {
                         CookieIsAHit = false;
 
-                        String CookieToBeCompared = ConvertCookie(cookieFile);
+                        string CookieToBeCompared = ConvertCookie(cookieFile);
 
                         foreach (string cookie in AllowedCookies)
                         {
@@ -322,23 +320,21 @@ namespace CookieMonster
                     MessageBox.Show("Run your spyware removal program and let it detect and remove unwanted cookies," + "\n" + "then click the OK button below when the spyware removal program has completed.",
                            "Cookie Monster", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
+                    ArrayList QCookies = CompareSavedCookieStateToCurrent();
+                    if (QCookies.Count == 0)
                     {
-                        ArrayList QCookies = CompareSavedCookieStateToCurrent();
-                        if (QCookies.Count == 0)
+                        MessageBox.Show("The spyware removal program did not delete any cookies.", "Cookie Monster" +
+                            " - No cookies Quarantined", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
+                    else
+                    {
+                        foreach (string cookie in QCookies)
                         {
-                            MessageBox.Show("The spyware removal program did not delete any cookies.", "Cookie Monster" +
-                                " - No cookies Quarantined", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            LB.AddIfUnique(ConvertCookie(cookie));
                         }
-                        else
-                        {
-                            foreach (string cookie in QCookies)
-                            {
-                                LB.AddIfUnique(ConvertCookie(cookie));
-                            }
-                            MessageBox.Show("The spyware removal program deleted " + QCookies.Count.ToString() + " cookies.",
-                                "Cookie Monster" + " - " + QCookies.Count.ToString() + " cookies Quarantined",
-                                MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        }
+                        MessageBox.Show("The spyware removal program deleted " + QCookies.Count.ToString() + " cookies.",
+                            "Cookie Monster" + " - " + QCookies.Count.ToString() + " cookies Quarantined",
+                            MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
                 else
@@ -410,8 +406,7 @@ namespace CookieMonster
 
                             foreach (string CookieFileName in CookieFileNames)
                             {
-                                AllowedCookies.Add(ConvertCookie(
-                                    Path.GetFileName(UserCookiePath + CookieFileName)));
+                                AllowedCookies.Add(ConvertCookie(CookieFileName));
                             }
                         }
                     }
